@@ -107,7 +107,7 @@ namespace VotingForDecision090603
                         return i;
                     }
                 }
-                i = i + delta[targetstr[i - 1]];
+                i = Math.Max(i + delta[targetstr[i - 1]], i + pattern.Length - j + 1);
             }
             return 0;
         }

@@ -46,7 +46,7 @@ namespace VotingForDecision090603
             {
                 for (k = 0; k < Config.Keyword.Length; k++)
                 {
-                    char c = content[k];
+                    char c = content[m];
                     if (c.Equals(Config.Keyword[k]))
                     {
                         ++goal;

@@ -21,6 +21,7 @@ namespace VotingForDecision090603
             eal.Add("VotingForDecision090603.Search1");
             eal.Add("VotingForDecision090603.Search2");
             eal.Add("VotingForDecision090603.Search3");
+            eal.Add("VotingForDecision090603.Search4");
                     
             Amount = eal.Count;
                                 
