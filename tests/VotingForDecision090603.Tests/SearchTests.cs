@@ -61,6 +61,8 @@ namespace VotingForDecision090603
             Assert.True(more > fewer);
             Assert.True(fewer > 0);
             Assert.Equal(0, Score((p, s) => new Search1(p, s), "ab", "xyz"));
+            //后面的匹配不比前面的权重大
+            Assert.Equal(2 * Score((p, s) => new Search1(p, s), "ab", "ab"), Score((p, s) => new Search1(p, s), "ab", "ab ab"));
         }
 
         [Fact]
@@ -103,6 +105,9 @@ namespace VotingForDecision090603
             //没有搜索器得分时取第一个文件
             list.ForEach(cbo => cbo.Result = 0);
             Assert.Equal("f0", new Vote(list).Analysis());
+            //目录里没有文件时没有结果
+            Config.Files = new string[0];
+            Assert.Null(new Vote(new List<CallBackObject>()).Analysis());
         }
 
         [Fact]
@@ -114,6 +119,18 @@ namespace VotingForDecision090603
             new Search1(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), cbo => called = true).Do();
             Assert.False(called);
             Assert.Contains("FileNotFoundException", File.ReadAllText(LogFile));
+            //日志文件写不进去时也不抛出
+            File.Delete(LogFile);
+            Directory.CreateDirectory(LogFile);
+            try
+            {
+                new Search1(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), cbo => called = true).Do();
+            }
+            finally
+            {
+                Directory.Delete(LogFile);
+            }
+            Assert.False(called);
         }
 
         [Fact]

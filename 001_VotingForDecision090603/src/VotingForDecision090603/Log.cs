@@ -5,7 +5,14 @@ namespace VotingForDecision090603
         public static void Record(string str)
         {
             str += "\r\n";
-            System.IO.File.AppendAllText(@"D:\log.txt", str);
+            try
+            {
+                System.IO.File.AppendAllText(@"D:\log.txt", str);
+            }
+            catch (System.Exception)
+            {
+                //日志写不进去时不让程序崩溃
+            }
         }
     }
 }

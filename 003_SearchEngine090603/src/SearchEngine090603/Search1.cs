@@ -24,7 +24,7 @@ namespace VotingForDecision090603
                     {
                         if (content[i] == Config.Keyword[j])
                         {
-                            CompareTo(content, ++depth, ++i, ++j);
+                            CompareTo(content, depth + 1, ++i, ++j);
                             --i;
                             break;
                         }

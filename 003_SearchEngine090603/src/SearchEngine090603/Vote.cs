@@ -76,7 +76,7 @@ namespace VotingForDecision090603
                     right = num;
                 }
             }            
-            return Config.Files[right];                     
+            return di.Count == 0 ? null : Config.Files[right];                     
         }
     }
 }
