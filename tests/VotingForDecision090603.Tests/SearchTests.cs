@@ -116,7 +116,8 @@ namespace VotingForDecision090603
             File.Delete(LogFile);
             Config.Keyword = "ab";
             bool called = false;
-            new Search1(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), cbo => called = true).Do();
+            Search missing = new Search1(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), cbo => called = true);
+            missing.Do();
             Assert.False(called);
             Assert.Contains("FileNotFoundException", File.ReadAllText(LogFile));
             //日志文件写不进去时也不抛出
@@ -124,7 +125,7 @@ namespace VotingForDecision090603
             Directory.CreateDirectory(LogFile);
             try
             {
-                new Search1(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()), cbo => called = true).Do();
+                missing.Do();
             }
             finally
             {
