@@ -32,10 +32,10 @@ namespace VotingForDecision090603
 		public string SearchEnginName;
 		public string SearchFile;
 		public int Result;
-		public CallBackObject (string o ,string sf)
+		public CallBackObject (string searchEnginName ,string searchFile)
 		{
-			SearchEnginName = o;
-			SearchFile = sf;
+			SearchEnginName = searchEnginName;
+			SearchFile = searchFile;
 		}
 	}
 

@@ -38,7 +38,7 @@ namespace VotingForDecision090603
 
             }
         }
-        public Search3(String c, SearchCallBack s) : base(c, s) 
+        public Search3(String p, SearchCallBack s) : base(p, s) 
         {
             Pattern = Config.Keyword;
             oldpattern = Config.Keyword;

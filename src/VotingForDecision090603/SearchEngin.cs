@@ -8,32 +8,32 @@ namespace VotingForDecision090603
     public class SearchEngin
     {
         private string bestfile;
-        private ArrayList seal;
+        private ArrayList searches;
         private List<CallBackObject> list = new List<CallBackObject>();       
         public static int Amount;
-        public static ArrayList eal;      
+        public static ArrayList SearchEnginNames;      
 
         public SearchEngin()
         {
-            seal = new ArrayList();     
-            eal = new ArrayList();
+            searches = new ArrayList();     
+            SearchEnginNames = new ArrayList();
             
-            eal.Add("VotingForDecision090603.Search1");
-            eal.Add("VotingForDecision090603.Search2");
-            eal.Add("VotingForDecision090603.Search3");
-            eal.Add("VotingForDecision090603.Search4");
+            SearchEnginNames.Add("VotingForDecision090603.Search1");
+            SearchEnginNames.Add("VotingForDecision090603.Search2");
+            SearchEnginNames.Add("VotingForDecision090603.Search3");
+            SearchEnginNames.Add("VotingForDecision090603.Search4");
                     
-            Amount = eal.Count;
+            Amount = SearchEnginNames.Count;
                                 
             foreach (String path in Config.Files)
             {
-                foreach (String se in eal)
+                foreach (String se in SearchEnginNames)
                 {
                     //实例化Search
                     object[] paramAry = { path, new SearchCallBack(GetValue) };
                     Type cls = Type.GetType(se);
                     object obj = System.Activator.CreateInstance(cls, paramAry);                    
-                    seal.Add(obj);
+                    searches.Add(obj);
                 }                
             }            
         }                                                                 
@@ -47,7 +47,7 @@ namespace VotingForDecision090603
         public String Run()
         {
             //启动多线程
-            foreach (Search s in seal)
+            foreach (Search s in searches)
             {                
                 Thread t = new Thread(new ThreadStart(s.Do));
                 t.Start();             

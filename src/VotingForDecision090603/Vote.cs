@@ -28,13 +28,13 @@ namespace VotingForDecision090603
             {
                 for (int i = 0; i < SearchEngin.Amount; i++)
                 {
-                    if (SearchEngin.eal[i].ToString() == re.SearchEnginName)
+                    if (SearchEngin.SearchEnginNames[i].ToString() == re.SearchEnginName)
                     {
                         if (re.Result > list_highscore[i])
                         {
                             foreach (CallBackObject s in list_result)
                             {
-                                if (SearchEngin.eal[i].ToString() == s.SearchEnginName)
+                                if (SearchEngin.SearchEnginNames[i].ToString() == s.SearchEnginName)
                                 {
                                     list_result.Remove(s);
                                     break;
@@ -49,11 +49,11 @@ namespace VotingForDecision090603
             }
 
             //计票环节              
-            List<int> di = new List<int>();
+            List<int> votes = new List<int>();
             int num;
             for (num = 0; num < Config.Files.Length; num++)
             {
-                di.Add(0);
+                votes.Add(0);
             }
             foreach (CallBackObject cb in list_result)
             {
@@ -61,22 +61,22 @@ namespace VotingForDecision090603
                 {
                     if (cb.SearchFile == Config.Files[num])
                     {
-                        di[num]++;
+                        votes[num]++;
                     }
                 }
             }
             //选出文章的分数
-            int sore = 0;
+            int score = 0;
             int right = 0;
-            for (num = 0; num < di.Count; num++)
+            for (num = 0; num < votes.Count; num++)
             {
-                if (di[num] > sore)
+                if (votes[num] > score)
                 {
-                    sore = di[num];
+                    score = votes[num];
                     right = num;
                 }
             }            
-            return di.Count == 0 ? null : Config.Files[right];                     
+            return votes.Count == 0 ? null : Config.Files[right];                     
         }
     }
 }

@@ -86,7 +86,7 @@ namespace VotingForDecision090603
             Assert.Equal(1, Score((p, s) => new Search4(p, s), "ab", "a"));
             Config.Files = new string[0];
             new SearchEngin();
-            Assert.Contains("VotingForDecision090603.Search4", SearchEngin.eal.ToArray());
+            Assert.Contains("VotingForDecision090603.Search4", SearchEngin.SearchEnginNames.ToArray());
         }
 
         [Fact]
