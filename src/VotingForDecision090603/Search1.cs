@@ -10,8 +10,7 @@ namespace VotingForDecision090603
         //深度优先搜索+加权值统计
         protected override void Compare()
         {         
-            int starti = 0;
-            CompareTo(File.ReadAllText(path), 0, starti, 0);
+            CompareTo(File.ReadAllText(path), 0, 0, 0);
         }
 
         private void CompareTo(String content, int depth, int starti, int startj)

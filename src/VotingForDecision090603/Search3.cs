@@ -54,7 +54,6 @@ namespace VotingForDecision090603
 
         private void CompareTo(String source)
         {
-            String keyword;           
             int found = BM(source, 0);
             if (found > 0)
             {
@@ -66,8 +65,7 @@ namespace VotingForDecision090603
                 {
                     for (int starting = 0; starting <= oldpattern.Length - length; starting++)
                     {
-                        keyword = oldpattern.Substring(starting, length);
-                        this.Pattern = keyword;
+                        this.Pattern = oldpattern.Substring(starting, length);
                         found = BM(source, 0);
                         
                         if (found > 0)
@@ -90,12 +88,11 @@ namespace VotingForDecision090603
         private int BM(String target, int start)
         {
             if (pattern == null || start < 0) return 0;
-            string targetstr = target;
             int i = start + pattern.Length;
-            while (i <= targetstr.Length)
+            while (i <= target.Length)
             {
                 int j;
-                for (j = pattern.Length; pattern[j - 1] == targetstr[i - 1]; )
+                for (j = pattern.Length; pattern[j - 1] == target[i - 1]; )
                 {
                     if (j > 1)
                     {
@@ -107,7 +104,7 @@ namespace VotingForDecision090603
                         return i;
                     }
                 }
-                i = Math.Max(i + delta[targetstr[i - 1]], i + pattern.Length - j + 1);
+                i = Math.Max(i + delta[target[i - 1]], i + pattern.Length - j + 1);
             }
             return 0;
         }
